@@ -9,15 +9,21 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-public class JobTests
+public class JobTests : IDisposable
 {
 	StringWriter output = new StringWriter ();
+	string prefs = Path.Combine (Path.GetTempPath (), "prefs-" + Guid.NewGuid () + ".txt");
 
 	// Each test gets a saved game of its own.
 	public JobTests ()
 	{
-		Environment.SetEnvironmentVariable ("PLAYERPREFS", Path.Combine (Path.GetTempPath (), "prefs-" + Guid.NewGuid () + ".txt"));
+		Environment.SetEnvironmentVariable ("PLAYERPREFS", prefs);
 		Console.SetOut (output);
+	}
+
+	public void Dispose ()
+	{
+		File.Delete (prefs);
 	}
 
 	static void Play (params string[] commands)

@@ -33,16 +33,6 @@ namespace UnityEngine
 			return !(a == b);
 		}
 
-		public override bool Equals (object other)
-		{
-			return ReferenceEquals (this, other);
-		}
-
-		public override int GetHashCode ()
-		{
-			return base.GetHashCode ();
-		}
-
 		// Removed at the end of the frame; a game object takes its components and children along.
 		public static void Destroy (Object obj)
 		{
