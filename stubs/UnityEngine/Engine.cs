@@ -49,7 +49,7 @@ namespace UnityEngine
 		// The objects of the scene, in the order they were made.
 		public static List<GameObject> Objects ()
 		{
-			return objects.Where (go => !go.destroyed).ToList ();
+			return new List<GameObject> (objects);
 		}
 
 		// Takes an object tree out of the scene, so that it only serves Instantiate.
