@@ -237,36 +237,40 @@ if(Map1PassFlag == 1)
 			button.Play ();
 			}
 
-			// These stages load scene 2 without setting levelCnt, so the previous stage number is
-			// kept.
+			// These stages load scene 2 at once, without a confirm panel.
 			if(hit.collider.name == "blue6") 
 			
 			{
 				Application.LoadLevel(2);
+				Level.Instance.levelCnt = 6;
 				button.Play ();
 			}
 			if(hit.collider.name == "blue7") 
 			
 			{
 				Application.LoadLevel(2);
+				Level.Instance.levelCnt = 7;
 				button.Play ();
 			}
 			if(hit.collider.name == "blue8") 
 			
 			{
 				Application.LoadLevel(2);
+				Level.Instance.levelCnt = 8;
 				button.Play ();
 			}
 			if(hit.collider.name == "blue9") 
 			
 			{
 				Application.LoadLevel(2);
+				Level.Instance.levelCnt = 9;
 				button.Play ();
 			}
 			if(hit.collider.name == "blue10") 
 			
 			{
 				Application.LoadLevel(2);
+				Level.Instance.levelCnt = 10;
 				button.Play ();
 			}
 

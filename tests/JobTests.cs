@@ -190,14 +190,13 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void LaterStagesLoadAtOnceKeepingTheStageNumber ()
+	public void LaterStagesLoadAtOnceWithTheirStageNumber ()
 	{
 		PlayerPrefs.SetInt ("bluebox6", 1);
 		ToMenu ();
-		int stage = Level.Instance.levelCnt;
 		Play ("tap blue6");
 		Assert.Equal ("Stage", Engine.scene);
-		Assert.Equal (stage, Level.Instance.levelCnt);
+		Assert.Equal (6, Level.Instance.levelCnt);
 	}
 
 	[Fact]
