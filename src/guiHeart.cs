@@ -10,7 +10,7 @@ public class guiHeart : MonoBehaviour {
     /// <summary>
     /// True while a cycle runs, so Update never starts a second overlapping cycle.
     /// </summary>
-    bool okno;
+    bool cycleRunning;
 	
 	// Use this for initialization
 	void Start () 
@@ -22,11 +22,11 @@ public class guiHeart : MonoBehaviour {
 	void Update () 
     {
 
-        if (!okno)
+        if (!cycleRunning)
         {
 
             // Started again the frame after each cycle ends, so the animation loops forever.
-            StartCoroutine(werrning(0.1f));
+            StartCoroutine(PlayCycle(0.1f));
          
            
 
@@ -43,53 +43,53 @@ public class guiHeart : MonoBehaviour {
    
     /// <summary>
     /// One cycle holds p1 for most steps with short p2 and p3 flashes and ends on p4; each step
-    /// waits i seconds, 0.1 here.
+    /// waits stepTime seconds, 0.1 here.
     /// </summary>
-    IEnumerator werrning(float i)
+    IEnumerator PlayCycle(float stepTime)
     {
-        okno = true;
+        cycleRunning = true;
 
 
         
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
-
-
-            werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
 
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
 
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
-            werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
+
 
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
+            werrn.spriteName = "p1";
+            yield return new WaitForSeconds(stepTime);
+
+            werrn.spriteName = "p1";
+            yield return new WaitForSeconds(stepTime);
 
 
 
@@ -98,99 +98,99 @@ public class guiHeart : MonoBehaviour {
 
        
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
         
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
             werrn.spriteName = "p2";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
             werrn.spriteName = "p3";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
 
 
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
-
-
-            werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
-
-            werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
-
-            werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
 
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
+
+
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
+            werrn.spriteName = "p1";
+            yield return new WaitForSeconds(stepTime);
 
+            werrn.spriteName = "p1";
+            yield return new WaitForSeconds(stepTime);
+            werrn.spriteName = "p1";
+            yield return new WaitForSeconds(stepTime);
 
 
 
 
+
+
             werrn.spriteName = "p1";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
             werrn.spriteName = "p2";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
 
             werrn.spriteName = "p3";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
             werrn.spriteName = "p4";
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(stepTime);
 
 
         
 
         
         // Cleared last so Update starts the next cycle only after the final frame has shown.
-        okno = false;
+        cycleRunning = false;
 
 
     }
