@@ -15,7 +15,7 @@ public class PlayerControl : MonoBehaviour
 	Animator anim;
 
 	/// <summary>
-	/// Only declared here; no shown code reads it.
+	/// No script reads it.
 	/// </summary>
 	public Vector2 screenRate = new Vector2(0.255f, 0.971f);
 
@@ -403,10 +403,10 @@ public class PlayerControl : MonoBehaviour
 	/// <summary>
 	/// Shows "+score" 3 units above the catcher for one second, then hides it.
 	/// </summary>
-	IEnumerator DelayPopScore (float socre)
+	IEnumerator DelayPopScore (float score)
 	{
 		popScore.gameObject.SetActive (true);
-		popScore.text = "+" + socre.ToString ();
+		popScore.text = "+" + score.ToString ();
 		popScore.transform.position = this.transform.position + new Vector3 (0f, 3f, 0f);
 		yield return new WaitForSeconds (1f);
 		popScore.gameObject.SetActive (false);
