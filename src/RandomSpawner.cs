@@ -15,30 +15,30 @@ public class RandomSpawner : MonoBehaviour
 	/// Needs at least 8 points, indices 0 to 7.
 	/// </summary>
 	public GameObject[] boxarray;
-	private float ThisTime;
-	private float NowTime;
+	private float startTime;
+	private float elapsedTime;
 	
 	void Start()
 	{
-		ThisTime = Time.time;
+		startTime = Time.time;
 	}
 	
 	
 	void Update()
 	{
-		NowTime += Time.deltaTime;
+		elapsedTime += Time.deltaTime;
 		
-		if(NowTime >= 2.0f)
+		if(elapsedTime >= 2.0f)
 		{
-			int Count = Random.Range(0, 8);
+			int pointIndex = Random.Range(0, 8);
 
-			int RanPrefabs = Random.Range(0, 3);
+			int prefabIndex = Random.Range(0, 3);
 			
-			Instantiate(Cube[RanPrefabs], boxarray[Count].transform.position, Cube[RanPrefabs].transform.rotation);
+			Instantiate(Cube[prefabIndex], boxarray[pointIndex].transform.position, Cube[prefabIndex].transform.rotation);
 			
 			// Resetting to 0 drops any overshoot past 2 seconds, so gaps can run slightly longer
 			// than 2 seconds.
-			NowTime = 0;
+			elapsedTime = 0;
 			
 		}
 	}
