@@ -25,7 +25,7 @@ public class ShadowControl : MonoBehaviour
 	/// </summary>
 	IEnumerator Change ()
 	{
-		for (int i = 0; true; i++)
+		while (true)
 		{
 			// Once the fish is destroyed the shadow removes itself too.
 			if (target == null)
